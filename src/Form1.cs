@@ -206,8 +206,8 @@ namespace DisallowRun
             {
                 //Programmname bekommen
                 String data = openFileDialog.FileName;
-                int index = data.LastIndexOf(@"\");
-                // Keeps only the file name after the last backslash.
+                int index = data.LastIndexOf(Path.DirectorySeparatorChar);
+                // Keeps only the file name after the last directory separator.
                 data = data.Remove(0, index + 1);
                 index = data.LastIndexOf(".exe");
                 // Lower-case match only; a file named "APP.EXE" gives -1 and Remove throws.
@@ -407,50 +407,42 @@ namespace DisallowRun
 
 
             //Loeschen in der DisallowRun Registry
-            if (listBox_locklist.Items.Count > 0)
+            RegistryKey subkey1 = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Disallowrun", true);
+            int anzahl1 = subkey1.ValueCount;
+            // Deletes "1" up to the old count. This only clears everything if the old names
+            // were a dense sequence starting at 1; other names are kept.
+            for (zaehler = 1; zaehler <= anzahl1; zaehler++)
             {
-                RegistryKey subkey1 = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Disallowrun", true);
-                int anzahl1 = subkey1.ValueCount;
-                // Deletes "1" up to the old count. This only clears everything if the old names
-                // were a dense sequence starting at 1; other names are kept.
-                for (zaehler = 1; zaehler <= anzahl1; zaehler++)
-                {
-                    subkey1.DeleteValue(zaehler.ToString(), false);
-                }
-
-                //eintragen List in die DisallowRun Registry
-                zaehler = 1;
-                // Items are written in sorted order, each with ".exe" added back, e.g. "notepad"
-                // is stored as "notepad.exe".
-                foreach (String i in listBox_locklist.Items)
-                {
-                    subkey1.SetValue(zaehler.ToString(), i + ".exe", RegistryValueKind.String);
-                    zaehler++;
-                }
-                subkey1.Close();
-                // When the lock list is empty the registry key is left unchanged and this message
-                // never appears.
-                MessageBox.Show("Sie können nun die Anwendung beenden");
+                subkey1.DeleteValue(zaehler.ToString(), false);
             }
+
+            //eintragen List in die DisallowRun Registry
+            zaehler = 1;
+            // Items are written in sorted order, each with ".exe" added back, e.g. "notepad"
+            // is stored as "notepad.exe".
+            foreach (String i in listBox_locklist.Items)
+            {
+                subkey1.SetValue(zaehler.ToString(), i + ".exe", RegistryValueKind.String);
+                zaehler++;
+            }
+            subkey1.Close();
+            MessageBox.Show("Sie können nun die Anwendung beenden");
 
             //Loeschen in der DisallowRun_example Registry
-            if (listBox_examplelist.Items.Count > 0)
+            RegistryKey subkey2 = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Disallowrun_example", true);
+            int anzahl2 = subkey2.ValueCount;
+            for (zaehler = 1; zaehler <= anzahl2; zaehler++)
             {
-                RegistryKey subkey2 = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Disallowrun_example", true);
-                int anzahl2 = subkey2.ValueCount;
-                for (zaehler = 1; zaehler <= anzahl2; zaehler++)
-                {
-                    subkey2.DeleteValue(zaehler.ToString(), false);
-                }
-                //eintragen List in die DisallowRun_example Registry
-                zaehler = 1;
-                foreach (String i in listBox_examplelist.Items)
-                {
-                    subkey2.SetValue(zaehler.ToString(), i + ".exe", RegistryValueKind.String);
-                    zaehler++;
-                }
-                subkey2.Close();
+                subkey2.DeleteValue(zaehler.ToString(), false);
             }
+            //eintragen List in die DisallowRun_example Registry
+            zaehler = 1;
+            foreach (String i in listBox_examplelist.Items)
+            {
+                subkey2.SetValue(zaehler.ToString(), i + ".exe", RegistryValueKind.String);
+                zaehler++;
+            }
+            subkey2.Close();
       }
         //Finde alle benutzbaren Programme
         private void button_suche_alle_progs_Click(object sender, EventArgs e)

@@ -28,9 +28,10 @@ namespace DisallowRun
         //--------------------Konstruktor-------------------
         public Form1()
         {
-            // Controls must exist before the loader threads start, because both threads insert
-            // into the list boxes.
+            // Controls and the window handle must exist before the loader threads start, because
+            // both threads insert into the list boxes through Invoke.
             InitializeComponent();
+            CreateHandle();
             //----------------Thread initialisieren----------
 
             //-----Threadarray-----
@@ -38,8 +39,8 @@ namespace DisallowRun
             
             //scaner 1
             th_array[0] = new Thread(this._laden1);
-            // The loaders run on background threads and touch the list boxes directly, not through
-            // Invoke, so they depend on cross-thread checks not stopping them.
+            // The loaders run on background threads and hand each name to the list functions
+            // through Invoke, so the list boxes are only touched on the UI thread.
             th_array[0].Start();
 
             //files scaner 2
@@ -68,13 +69,13 @@ namespace DisallowRun
                         // A value name whose data is null would throw here and end the loader
                         // thread.
                         daten = subkey.GetValue(Namen[i]).ToString();
-                        int index = daten.LastIndexOf(".exe");
-                        // Everything from the last ".exe" on is cut off, e.g. "notepad.exe" gives
-                        // "notepad". Data without ".exe" gives an index of -1 and Remove throws.
-                        daten = daten.Remove(index);
+                        int index = daten.ToLower().LastIndexOf(".exe");
+                        // Everything from the last ".exe" on is cut off, in any case, e.g.
+                        // "notepad.exe" gives "notepad". Data without ".exe" is kept as it is.
+                        if (index >= 0) daten = daten.Remove(index);
                         // Names on the protected list are rejected here with a message box, even
                         // while loading.
-                        _vergleichen_example_list(daten);
+                        this.Invoke(new Action<String>(_vergleichen_example_list), daten);
                         
                     }
                     subkey.Close();
@@ -102,11 +103,10 @@ namespace DisallowRun
                     {
                         String daten = "";
                         daten = subkey.GetValue(Namen[i]).ToString();
-                        int index = daten.LastIndexOf(".exe");
-                        // Same rule as the example key: the data must contain ".exe" or Remove
-                        // throws.
-                        daten = daten.Remove(index);
-                        _vergleichen_lock_list(daten);
+                        int index = daten.ToLower().LastIndexOf(".exe");
+                        // Same rule as the example key.
+                        if (index >= 0) daten = daten.Remove(index);
+                        this.Invoke(new Action<String>(_vergleichen_lock_list), daten);
                         
                     }
                     subkey.Close();
@@ -141,14 +141,14 @@ namespace DisallowRun
                 }
                 if (SubKeyExist(OldSubKey))
                 {
-                    // The opened key is discarded and tmpKey stays at HKEY_CURRENT_USER, so each
-                    // CreateSubKey uses the full prefix path from the root.
-                    tmpKey.OpenSubKey(Tmpsubkey, true);
+                    // The opened key is closed at once and tmpKey stays at HKEY_CURRENT_USER, so
+                    // each CreateSubKey uses the full prefix path from the root.
+                    using (tmpKey.OpenSubKey(Tmpsubkey, true)) { }
                 }
                 else
                 {
-                    tmpKey.CreateSubKey(OldSubKey);
-                    tmpKey.OpenSubKey(Tmpsubkey, true);
+                    tmpKey.CreateSubKey(OldSubKey).Close();
+                    using (tmpKey.OpenSubKey(Tmpsubkey, true)) { }
                 }
             }
             // This closes HKEY_CURRENT_USER itself, not the created key.
@@ -159,7 +159,8 @@ namespace DisallowRun
             // A null result means the key does not exist, or cannot be opened.
             RegistryKey subkey = Registry.CurrentUser.OpenSubKey(Subkey);
             if (subkey == null)
-                return false; return true;
+                return false;
+            subkey.Close(); return true;
 
         
         }
@@ -209,8 +210,8 @@ namespace DisallowRun
                 int index = data.LastIndexOf(Path.DirectorySeparatorChar);
                 // Keeps only the file name after the last directory separator.
                 data = data.Remove(0, index + 1);
-                index = data.LastIndexOf(".exe");
-                // Lower-case match only; a file named "APP.EXE" gives -1 and Remove throws.
+                index = data.ToLower().LastIndexOf(".exe");
+                // Matches in any case, so "APP.EXE" gives "APP".
                 data = data.Remove(index);
 
                 textBox_programm_name.Text = data;
@@ -404,6 +405,7 @@ namespace DisallowRun
             // the lock list is empty.
             RegistryKey subkey = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", true);
             subkey.SetValue("DisallowRun", 1, RegistryValueKind.DWord);
+            subkey.Close();
 
 
             //Loeschen in der DisallowRun Registry
@@ -452,7 +454,8 @@ namespace DisallowRun
 
             //Programmsuche
             th_array[0] = new Thread(this.tuwas);
-            // The scan runs off the UI thread; the button can start several scans at once.
+            // The scan runs off the UI thread and adds through Invoke; the button can start several
+            // scans at once.
             th_array[0].Start();
         }
         private void tuwas()
@@ -485,7 +488,7 @@ namespace DisallowRun
                     play = play.Remove(index);
                     //prüfen ob der Programmname gesperrt werden darf
                     if (play != "" && !_check_blocking_ohne_message(play))
-                        _vergleichen_example_list(play);//Beispielliste anpass
+                        this.Invoke(new Action<String>(_vergleichen_example_list), play);//Beispielliste anpass
                 }
 
                 fileCounter += 1;

@@ -14,9 +14,9 @@ namespace DisallowRun
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new Form1());
-            // Runs after the form closes and ends the process with code 1, which also stops any
+            // Runs after the form closes and ends the process with code 0, which also stops any
             // background threads that are still running.
-            Environment.Exit(1);
+            Environment.Exit(0);
 
         }
 

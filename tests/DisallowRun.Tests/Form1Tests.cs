@@ -16,8 +16,10 @@ namespace DisallowRun.Tests
         const String Explorer = @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer";
 
         // Jeder Test beginnt ohne die beiden Schlüssel; der Start legt sie wieder an.
+        // Listen dürfen nur vom UI-Thread aus geändert werden.
         public Form1Tests()
         {
+            Control.CheckForIllegalCrossThreadCalls = true;
             Registry.CurrentUser.DeleteSubKeyTree(Explorer + @"\Disallowrun", false);
             Registry.CurrentUser.DeleteSubKeyTree(Explorer + @"\Disallowrun_example", false);
         }
@@ -96,12 +98,15 @@ namespace DisallowRun.Tests
             RegistryKey beispiel = Registry.CurrentUser.CreateSubKey(Explorer + @"\Disallowrun_example");
             beispiel.SetValue("1", "zeta.exe");
             beispiel.SetValue("2", "alpha.exe");
-            Registry.CurrentUser.CreateSubKey(Explorer + @"\Disallowrun").SetValue("1", "notepad.exe");
+            beispiel.SetValue("3", "Beta.EXE");
+            RegistryKey sperre = Registry.CurrentUser.CreateSubKey(Explorer + @"\Disallowrun");
+            sperre.SetValue("1", "notepad.exe");
+            sperre.SetValue("2", "mspaint");
             using (Form1 form = Starten())
             {
-                Warten(() => Liste(form, "listBox_examplelist").Length == 2 && Liste(form, "listBox_locklist").Length == 1);
-                Assert.Equal(new[] { "alpha", "zeta" }, Liste(form, "listBox_examplelist"));
-                Assert.Equal(new[] { "notepad" }, Liste(form, "listBox_locklist"));
+                Warten(() => Liste(form, "listBox_examplelist").Length == 3 && Liste(form, "listBox_locklist").Length == 2);
+                Assert.Equal(new[] { "alpha", "Beta", "zeta" }, Liste(form, "listBox_examplelist"));
+                Assert.Equal(new[] { "mspaint", "notepad" }, Liste(form, "listBox_locklist"));
             }
         }
 
@@ -135,15 +140,18 @@ namespace DisallowRun.Tests
         [Fact]
         public void Durchsuchen_UebernimmtDenProgrammnamen()
         {
-            String datei = Path.Combine(Path.GetTempPath(), "gamma.exe");
-            File.WriteAllText(datei, "");
             using (Form1 form = Starten())
             {
-                // Die Wahl im Dialog: der Test setzt die Datei, Meldungen schließt den Dialog.
-                ((OpenFileDialog)typeof(Form1).GetField("openFileDialog", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .GetValue(form)).FileName = datei;
-                Meldungen(form, Finden<Button>(form, "button_programm_suchen").PerformClick);
-                Assert.Equal("gamma", Finden<TextBox>(form, "textBox_programm_name").Text);
+                foreach (String name in new[] { "gamma.exe", "DELTA.EXE" })
+                {
+                    String datei = Path.Combine(Path.GetTempPath(), name);
+                    File.WriteAllText(datei, "");
+                    // Die Wahl im Dialog: der Test setzt die Datei, Meldungen schließt den Dialog.
+                    ((OpenFileDialog)typeof(Form1).GetField("openFileDialog", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .GetValue(form)).FileName = datei;
+                    Meldungen(form, Finden<Button>(form, "button_programm_suchen").PerformClick);
+                    Assert.Equal(name.Remove(name.Length - 4), Finden<TextBox>(form, "textBox_programm_name").Text);
+                }
             }
         }
 

@@ -38,13 +38,13 @@ namespace DisallowRun
             Thread[] th_array = new Thread[2];
             
             //scaner 1
-            th_array[0] = new Thread(this._laden1);
+            th_array[0] = new Thread(this._laden_example_list);
             // The loaders run on background threads and hand each name to the list functions
             // through Invoke, so the list boxes are only touched on the UI thread.
             th_array[0].Start();
 
             //files scaner 2
-            th_array[1] = new Thread(this._laden2);
+            th_array[1] = new Thread(this._laden_lock_list);
             // Both loaders run at once and each checks both lists for duplicates, so which list
             // wins a name that appears in both keys depends on timing.
             th_array[1].Start();
@@ -52,7 +52,7 @@ namespace DisallowRun
        
         //---------------Beim laden der Form------------------
         //-------------Registry durchsuchen-------------------
-        private void _laden1()
+        private void _laden_example_list()
         {
             //-----Prüfen ob die benötigten Ordner exestieren. Wenn nicht dann anlegen-----
                 if (SubKeyExist("Software\\Microsoft\\Windows\\CurrentVersion\\Policies\\Explorer\\Disallowrun_example"))
@@ -89,7 +89,7 @@ namespace DisallowRun
         }
 
         //-------------Registry durchsuchen-------------------
-        private void _laden2()
+        private void _laden_lock_list()
         {
             //-----Prüfen ob die benötigten Ordner exestieren. Wenn nicht dann anlegen-----
                 if (SubKeyExist("Software\\Microsoft\\Windows\\CurrentVersion\\Policies\\Explorer\\Disallowrun"))
@@ -316,11 +316,11 @@ namespace DisallowRun
         private void button_hinzufugen_Click(object sender, EventArgs e)
         {
             //-----Programmname extrahieren-----
-            String xy = textBox_programm_name.Text;
-            int index = xy.LastIndexOf(".exe");
+            String programmname = textBox_programm_name.Text;
+            int index = programmname.LastIndexOf(".exe");
             // "index > 0" keeps a bare ".exe" unchanged. The name is cut at the first ".exe" from
             // the end, so "a.exe.exe" gives "a.exe".
-            if (index > 0) xy = xy.Remove(index);
+            if (index > 0) programmname = programmname.Remove(index);
 
             // Einfügen in eine der Listen
             if (radioButton_examplelist.Checked)
@@ -328,13 +328,13 @@ namespace DisallowRun
                 // Tests the raw text, so input made only of ".exe" still reaches the list
                 // functions.
                 if (textBox_programm_name.Text != "")
-                    this._vergleichen_example_list(xy);
+                    this._vergleichen_example_list(programmname);
 
             }
             else
             {
                 if (textBox_programm_name.Text != "")
-                    this._vergleichen_lock_list(xy);
+                    this._vergleichen_lock_list(programmname);
             }
         }
 
@@ -409,13 +409,13 @@ namespace DisallowRun
 
 
             //Loeschen in der DisallowRun Registry
-            RegistryKey subkey1 = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Disallowrun", true);
-            int anzahl1 = subkey1.ValueCount;
+            RegistryKey subkey_lock = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Disallowrun", true);
+            int anzahl_lock = subkey_lock.ValueCount;
             // Deletes "1" up to the old count. This only clears everything if the old names
             // were a dense sequence starting at 1; other names are kept.
-            for (zaehler = 1; zaehler <= anzahl1; zaehler++)
+            for (zaehler = 1; zaehler <= anzahl_lock; zaehler++)
             {
-                subkey1.DeleteValue(zaehler.ToString(), false);
+                subkey_lock.DeleteValue(zaehler.ToString(), false);
             }
 
             //eintragen List in die DisallowRun Registry
@@ -424,27 +424,27 @@ namespace DisallowRun
             // is stored as "notepad.exe".
             foreach (String i in listBox_locklist.Items)
             {
-                subkey1.SetValue(zaehler.ToString(), i + ".exe", RegistryValueKind.String);
+                subkey_lock.SetValue(zaehler.ToString(), i + ".exe", RegistryValueKind.String);
                 zaehler++;
             }
-            subkey1.Close();
+            subkey_lock.Close();
             MessageBox.Show("Sie können nun die Anwendung beenden");
 
             //Loeschen in der DisallowRun_example Registry
-            RegistryKey subkey2 = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Disallowrun_example", true);
-            int anzahl2 = subkey2.ValueCount;
-            for (zaehler = 1; zaehler <= anzahl2; zaehler++)
+            RegistryKey subkey_example = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Disallowrun_example", true);
+            int anzahl_example = subkey_example.ValueCount;
+            for (zaehler = 1; zaehler <= anzahl_example; zaehler++)
             {
-                subkey2.DeleteValue(zaehler.ToString(), false);
+                subkey_example.DeleteValue(zaehler.ToString(), false);
             }
             //eintragen List in die DisallowRun_example Registry
             zaehler = 1;
             foreach (String i in listBox_examplelist.Items)
             {
-                subkey2.SetValue(zaehler.ToString(), i + ".exe", RegistryValueKind.String);
+                subkey_example.SetValue(zaehler.ToString(), i + ".exe", RegistryValueKind.String);
                 zaehler++;
             }
-            subkey2.Close();
+            subkey_example.Close();
       }
         //Finde alle benutzbaren Programme
         private void button_suche_alle_progs_Click(object sender, EventArgs e)
@@ -453,12 +453,12 @@ namespace DisallowRun
             Thread[] th_array = new Thread[1];
 
             //Programmsuche
-            th_array[0] = new Thread(this.tuwas);
+            th_array[0] = new Thread(this._suche_laufwerk_c);
             // The scan runs off the UI thread and adds through Invoke; the button can start several
             // scans at once.
             th_array[0].Start();
         }
-        private void tuwas()
+        private void _suche_laufwerk_c()
         {
             
             // Only drive C is searched, whatever the system drive is.
@@ -469,7 +469,7 @@ namespace DisallowRun
         //Rekursive Funktion zum durchsuchen der Ordner nach Dateien
         void ExploreDirectory(DirectoryInfo dir)
         {
-            String play = "";
+            String programmname = "";
 
 
             // The "*.exe" pattern can also match longer extensions, so the IndexOf check follows.
@@ -478,17 +478,17 @@ namespace DisallowRun
             {
                 if (file.Name.IndexOf(".exe") > 0)
                 {
-                    play = file.Name;
-                    int index = play.LastIndexOf('\\');
+                    programmname = file.Name;
+                    int index = programmname.LastIndexOf('\\');
                     // file.Name has no backslash, so index is -1 and nothing is removed.
-                    play = play.Remove(0, index + 1);
-                    index = play.LastIndexOf(".exe");
+                    programmname = programmname.Remove(0, index + 1);
+                    index = programmname.LastIndexOf(".exe");
                     // A name with ".EXE" only in upper case gives -1 and Remove throws; this
                     // aborts the whole directory.
-                    play = play.Remove(index);
+                    programmname = programmname.Remove(index);
                     //prüfen ob der Programmname gesperrt werden darf
-                    if (play != "" && !_check_blocking_ohne_message(play))
-                        this.Invoke(new Action<String>(_vergleichen_example_list), play);//Beispielliste anpass
+                    if (programmname != "" && !_check_blocking_ohne_message(programmname))
+                        this.Invoke(new Action<String>(_vergleichen_example_list), programmname);//Beispielliste anpass
                 }
 
                 fileCounter += 1;

@@ -19,7 +19,7 @@ namespace DisallowRun
         //Beising unregelmäßige Programme in seperaten Liste
         private static String block_this_programm = "explorer;DisallowRun;regedit;cmd";
         /// <summary>
-        /// Not read or written by the code shown.
+        /// Not read or written anywhere.
         /// </summary>
         private static String alle_gefundenen_programme = "";
         
@@ -34,20 +34,13 @@ namespace DisallowRun
             CreateHandle();
             //----------------Thread initialisieren----------
 
-            //-----Threadarray-----
-            Thread[] th_array = new Thread[2];
-            
-            //scaner 1
-            th_array[0] = new Thread(this._laden_example_list);
             // The loaders run on background threads and hand each name to the list functions
             // through Invoke, so the list boxes are only touched on the UI thread.
-            th_array[0].Start();
+            new Thread(this._laden_example_list).Start();
 
-            //files scaner 2
-            th_array[1] = new Thread(this._laden_lock_list);
             // Both loaders run at once and each checks both lists for duplicates, so which list
             // wins a name that appears in both keys depends on timing.
-            th_array[1].Start();
+            new Thread(this._laden_lock_list).Start();
         }
        
         //---------------Beim laden der Form------------------
@@ -65,10 +58,9 @@ namespace DisallowRun
                     //Daten in die Example Liste schreiben
                     for (int i = 0; i < Namen.Length; i++)
                     {
-                        String daten ="";
                         // A value name whose data is null would throw here and end the loader
                         // thread.
-                        daten = subkey.GetValue(Namen[i]).ToString();
+                        String daten = subkey.GetValue(Namen[i]).ToString();
                         int index = daten.ToLower().LastIndexOf(".exe");
                         // Everything from the last ".exe" on is cut off, in any case, e.g.
                         // "notepad.exe" gives "notepad". Data without ".exe" is kept as it is.
@@ -101,8 +93,7 @@ namespace DisallowRun
                     //Daten in die Sperrliste schreiben
                     for (int i = 0; i < Namen.Length; i++)
                     {
-                        String daten = "";
-                        daten = subkey.GetValue(Namen[i]).ToString();
+                        String daten = subkey.GetValue(Namen[i]).ToString();
                         int index = daten.ToLower().LastIndexOf(".exe");
                         // Same rule as the example key.
                         if (index >= 0) daten = daten.Remove(index);
@@ -125,7 +116,7 @@ namespace DisallowRun
         {
             // Builds every prefix of the path in turn, e.g. "Software", then "Software\Microsoft"
             // and so on, and creates any level that is missing.
-            string[] subTree = (subkey).Split('\\');
+            string[] subTree = subkey.Split('\\');
             RegistryKey tmpKey = Registry.CurrentUser;
             bool FirstLoop = true; string OldSubKey = "";
             foreach (string Tmpsubkey in subTree)
@@ -449,14 +440,10 @@ namespace DisallowRun
         //Finde alle benutzbaren Programme
         private void button_suche_alle_progs_Click(object sender, EventArgs e)
         {
-            //-----Threadarray-----
-            Thread[] th_array = new Thread[1];
-
             //Programmsuche
-            th_array[0] = new Thread(this._suche_laufwerk_c);
             // The scan runs off the UI thread and adds through Invoke; the button can start several
             // scans at once.
-            th_array[0].Start();
+            new Thread(this._suche_laufwerk_c).Start();
         }
         private void _suche_laufwerk_c()
         {
